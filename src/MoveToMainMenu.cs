@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Loads the main scene in the background and holds activation until 15 seconds have passed.
+/// </summary>
+public class MoveToMainMenu : MonoBehaviour {
+	bool Chek;
+	public  string MainScene;
+	AsyncOperation asyncLoad;
+
+	// Use this for initialization
+	void Start () {
+		Chek = false;
+		LoadYourAsyncScene();
+		Invoke ("MainMenuScene",15.0f);
+	}
+	void MainMenuScene()
+	{
+		Chek = true;
+	}
+
+	void LoadYourAsyncScene()
+	{
+		asyncLoad = SceneManager.LoadSceneAsync (MainScene);
+	}
+
+	void Update()
+	{
+		if (asyncLoad.progress >0.85f) {
+			// Activation is held back once loading nears completion.
+			asyncLoad.allowSceneActivation = false;
+		}
+		if (Chek) {
+			// Set after the hold line, so once Chek is true activation is allowed on every frame.
+			asyncLoad.allowSceneActivation = true;
+		}
+	}
+
+}

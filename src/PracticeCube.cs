@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// On trigger entry, moves the player car back to the first spawn point.
+/// </summary>
+public class PracticeCube : MonoBehaviour {
+	public Transform[] Pos;
+	public GameObject[] Vehicles;
+	public GameObject Cameramain;
+	void Awake () 
+	{
+		// Forces car 1 on start, so practice always uses the first vehicle.
+		PlayerPrefs.SetInt ("Car", 1);
+	}
+	void OnTriggerEnter()
+	{
+		// Car number is 1-based; subtracting one gives the array index.
+		int temp = PlayerPrefs.GetInt ("Car", 1) - 1;
+		Vehicles [temp].SetActive (true);
+		RCC_CarControllerV3.Instance.transform.position = Pos [0].transform.position;
+		RCC_CarControllerV3.Instance.transform.rotation = Pos [0].transform.rotation;
+		Cameramain.GetComponent<RCC_Camera>().playerCar = Vehicles [temp].transform;
+	}
+}
