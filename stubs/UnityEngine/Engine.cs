@@ -34,9 +34,9 @@ namespace UnityEngine
       foreach (MonoBehaviour b in Behaviours())
         if (b.live && b.started)
           b.Call("Update");
-      for (var due = invokes.Where(i => i.due <= scaledTime).OrderBy(i => i.due).FirstOrDefault(); due.target != null;
-           due = invokes.Where(i => i.due <= scaledTime).OrderBy(i => i.due).FirstOrDefault())
+      while (invokes.Any(i => i.due <= scaledTime))
       {
+        var due = invokes.Where(i => i.due <= scaledTime).OrderBy(i => i.due).First();
         invokes.Remove(due);
         if (due.target)
           due.target.Call(due.method);
