@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class TypeWriterEffect : MonoBehaviour {
 
-	public float delay = 0.05f;
+	const float Delay = 0.05f;
 	string message = "";
 	Text target;
 	float elapsed;
@@ -24,7 +24,7 @@ public class TypeWriterEffect : MonoBehaviour {
 			return;
 		}
 		elapsed += Time.deltaTime;
-		for (; elapsed >= delay && target.text.Length < message.Length; elapsed -= delay) {
+		for (; elapsed >= Delay && target.text.Length < message.Length; elapsed -= Delay) {
 			target.text += message [target.text.Length];
 		}
 	}

@@ -17,7 +17,6 @@ namespace UnityEngine
     public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
     public static Vector3 up => new Vector3(0, 1, 0);
     public static Vector3 operator *(Vector3 v, float d) => new Vector3(v.x * d, v.y * d, v.z * d);
-    public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
   }
 
   // Holds the Euler angles it was made from.
