@@ -97,10 +97,10 @@ public static class Scenes
     drift.maxval = 10;
     drift.damageImage = Add<Image>("Damage", level.Levels[0]);
     level.Pos = Enumerable.Range(0, 25).Select(n => Make("Start" + (n + 1)).transform).ToArray();
-    foreach (Transform start in level.Pos)
+    for (int n = 0; n < level.Pos.Length; n++)
     {
-      start.position = new Vector3(level.Pos.ToList().IndexOf(start) * 100, 0, 0);
-      start.rotation = Quaternion.Euler(0, 90, 0);
+      level.Pos[n].position = new Vector3(n * 100, 0, 0);
+      level.Pos[n].rotation = Quaternion.Euler(0, 90, 0);
     }
     level.timer = Enumerable.Range(0, 25).Select(n => new Vector2(2, 30)).ToArray();
     level.Vehicles = new[] { Make("Car1", null, false), Make("Car2", null, false) };
