@@ -44,6 +44,7 @@ public class GameManagerScript : MonoBehaviour {
 			AudioListener.volume = 1;
 		} else {
 			AudioListener.volume = 0;
+			soundMute = true;
 		}
 		once = false;
 		GoogleMobileAdsScript.Instance.RequestInterstitial();  
@@ -124,7 +125,7 @@ public class GameManagerScript : MonoBehaviour {
 		GoogleMobileAdsScript.Instance.RequestInterstitial ();
 	}
 	public void Music(){
-		// soundMute starts false whatever Start set, so the first press always mutes.
+		// soundMute follows the Music setting Start applied, so the first press unmutes when it was off.
 		soundMute = !soundMute;
 		if(soundMute)
 		{

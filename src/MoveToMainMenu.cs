@@ -23,6 +23,7 @@ public class MoveToMainMenu : MonoBehaviour {
 	void LoadYourAsyncScene()
 	{
 		asyncLoad = SceneManager.LoadSceneAsync (MainScene);
+		asyncLoad.allowSceneActivation = false;
 	}
 
 	void Update()

@@ -9,8 +9,8 @@ public class PracticeCube : MonoBehaviour {
 	public GameObject Cameramain;
 	void Awake () 
 	{
-		// Forces car 1 on start, so practice always uses the first vehicle.
-		PlayerPrefs.SetInt ("Car", 1);
+		// Stores car 1 only when no car is chosen, so practice keeps the player's pick.
+		PlayerPrefs.SetInt ("Car", PlayerPrefs.GetInt ("Car", 1));
 	}
 	void OnTriggerEnter()
 	{

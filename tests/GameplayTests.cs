@@ -265,6 +265,7 @@ public class GameplayTests : EngineTest
   public void PracticeSetsUpTheCarAndTheCubePutsItBack()
   {
     PlayerPrefs.SetString("Controls", "Arrows");
+    PlayerPrefs.SetInt("Car", 2);
     RCC_Settings.instance.useSteeringWheelForSteering = RCC_Settings.instance.useAccelerometerForSteering = true;
     PracticeScript practice = Scenes.Add<PracticeScript>("Practice");
     practice.Vehicles = new[] { Scenes.Make("Car1", null, false), Scenes.Make("Car2", null, false) };
@@ -278,14 +279,16 @@ public class GameplayTests : EngineTest
     cube.Pos = practice.Pos;
     cube.Cameramain = practice.Cameramain;
     Scenes.Run(0.1f);
-    Transform car = practice.Vehicles[0].transform;
-    Assert.True(car.gameObject.activeSelf && !practice.Vehicles[1].activeSelf);
+    Transform car = practice.Vehicles[1].transform;
+    Assert.True(car.gameObject.activeSelf && !practice.Vehicles[0].activeSelf);
     Assert.Same(car, practice.Cameramain.GetComponent<RCC_Camera>().playerCar);
     Assert.Equal(new Vector3(5, 0, 7), car.position);
     Assert.False(RCC_Settings.instance.useSteeringWheelForSteering || RCC_Settings.instance.useAccelerometerForSteering);
     car.position = new Vector3(90, 0, 0);
     cube.gameObject.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
     Assert.Equal(new Vector3(5, 0, 7), car.position);
+    Assert.True(!practice.Vehicles[0].activeSelf && PlayerPrefs.GetInt("Car") == 2);
+    Assert.Same(car, practice.Cameramain.GetComponent<RCC_Camera>().playerCar);
   }
 
   [Fact]

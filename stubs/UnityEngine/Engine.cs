@@ -45,10 +45,11 @@ namespace UnityEngine
         if (b.live && b.started)
           b.Call("LateUpdate");
       Input.keyDown = null;
+      // A load that is allowed to activate does so on the frame it finishes, as a small scene would.
+      if (asyncLoad != null)
+        asyncLoad.progress = System.Math.Min(0.9f, asyncLoad.progress + 0.1f);
       if (asyncLoad != null && asyncLoad.progress >= 0.9f && asyncLoad.allowSceneActivation)
         sceneToLoad = asyncLoad.sceneName;
-      else if (asyncLoad != null)
-        asyncLoad.progress = System.Math.Min(0.9f, asyncLoad.progress + 0.1f);
       if (sceneToLoad != null)
         Load();
     }
