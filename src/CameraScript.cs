@@ -21,7 +21,7 @@ public class CameraScript : MonoBehaviour
     Vector3 eulerAngles = this.transform.eulerAngles;
     this.rotationYAxis = eulerAngles.y;
     this.rotationXAxis = eulerAngles.x;
-    if (!(bool) (Object) this.GetComponent<Rigidbody>())
+    if (!this.GetComponent<Rigidbody>())
       return;
     // Keeps physics from rotating the camera while LateUpdate sets its rotation.
     this.GetComponent<Rigidbody>().freezeRotation = true;
@@ -29,7 +29,7 @@ public class CameraScript : MonoBehaviour
 
   private void LateUpdate()
   {
-    if (!(bool) (Object) this.target)
+    if (!this.target)
       return;
     if (Input.GetMouseButton(0))
     {
@@ -40,10 +40,8 @@ public class CameraScript : MonoBehaviour
     this.rotationYAxis += this.velocityX;
     this.rotationXAxis -= this.velocityY;
     // Only pitch is clamped; yaw accumulates without limit.
-    this.rotationXAxis = CameraScript.ClampAngle(this.rotationXAxis, this.yMinLimit, this.yMaxLimit);
-    Quaternion quaternion = Quaternion.Euler(this.rotationXAxis, this.rotationYAxis, 0.0f);
-    Quaternion rotation = quaternion;
-    this.transform.rotation = rotation;
+    this.rotationXAxis = ClampAngle(this.rotationXAxis, this.yMinLimit, this.yMaxLimit);
+    this.transform.rotation = Quaternion.Euler(this.rotationXAxis, this.rotationYAxis, 0.0f);
     // Velocity eases toward zero, so the view coasts after release. At 60 fps with smoothTime 2,
     // about 97% of the velocity remains each frame.
     this.velocityX = Mathf.Lerp(this.velocityX, 0.0f, Time.deltaTime * this.smoothTime);
@@ -54,9 +52,9 @@ public class CameraScript : MonoBehaviour
   {
     // Wraps by 360 at most once before clamping; for example 400 becomes 40, then clamps to the
     // limits.
-    if ((double) angle < -360.0)
+    if (angle < -360f)
       angle += 360f;
-    if ((double) angle > 360.0)
+    if (angle > 360f)
       angle -= 360f;
     return Mathf.Clamp(angle, min, max);
   }

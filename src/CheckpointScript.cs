@@ -18,7 +18,7 @@ public class CheckpointScript : MonoBehaviour
   private void OnTriggerEnter(Collider col)
   {
     // Only a player with a nonzero drift angle, in either direction, counts the pass.
-    if (col.gameObject.tag == "Player" && (double) RCC_CarControllerV3.driftAngle != 0.0)
+    if (col.gameObject.tag == "Player" && RCC_CarControllerV3.driftAngle != 0f)
     {
       --this.chkCount;
       this.checkboxCount.text = this.chkCount.ToString();

@@ -29,13 +29,13 @@ public class DamageNTimer : MonoBehaviour
       return;
     // Damage above 100 schedules game over once, after 2 seconds, and the red fill stops updating
     // from then.
-    if ((double) RCC_CarControllerV3.carDamage > 100.0 && !this.once)
+    if (RCC_CarControllerV3.carDamage > 100f && !this.once)
     {
       this.Invoke("CallGameover", 2f);
       this.once = true;
     }
     else
-      this.damageImageRed.GetComponent<Image>().fillAmount = (float) Mathf.RoundToInt(RCC_CarControllerV3.carDamage) / 100f;
+      this.damageImageRed.GetComponent<Image>().fillAmount = Mathf.RoundToInt(RCC_CarControllerV3.carDamage) / 100f;
   }
 
   private void CallGameover() => GameManagerScript.Instance.GameOverFunc();

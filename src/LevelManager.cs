@@ -59,7 +59,7 @@ public class LevelManager : MonoBehaviour
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[0].transform.rotation;
       // If the scene holds more than one Timer, only the one FindObjectOfType returns gets the
       // level's time.
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[0].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[0].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[0].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 2)
@@ -69,7 +69,7 @@ public class LevelManager : MonoBehaviour
       this.Rain.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[1].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[1].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[1].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[1].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[1].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 3)
@@ -78,7 +78,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[2].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[2].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[2].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[2].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[2].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[2].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 4)
@@ -87,7 +87,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[3].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[3].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[3].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[3].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[3].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[3].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 5)
@@ -97,7 +97,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[4].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[4].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[4].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[4].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[4].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[4].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 6)
@@ -106,7 +106,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[5].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[5].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[5].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[5].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[5].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[5].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 7)
@@ -115,7 +115,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[6].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[6].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[6].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[6].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[6].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[6].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 8)
@@ -125,7 +125,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[7].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[7].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[7].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[7].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[7].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[7].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 9)
@@ -134,7 +134,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[8].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[8].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[8].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[8].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[8].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[8].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 10)
@@ -143,7 +143,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[9].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[9].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[9].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[9].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[9].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[9].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 11)
@@ -152,7 +152,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[10].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[10].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[10].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[10].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[10].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[10].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 12)
@@ -161,7 +161,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[11].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[11].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[11].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[11].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[11].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[11].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 13)
@@ -170,7 +170,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[12].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[12].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[12].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[12].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[12].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[12].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 14)
@@ -179,7 +179,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[13].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[13].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[13].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[13].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[13].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[13].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 15)
@@ -189,7 +189,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[14].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[14].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[14].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[14].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[14].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[14].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 16)
@@ -198,7 +198,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[15].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[15].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[15].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[15].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[15].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[15].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 17)
@@ -207,7 +207,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[16].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[16].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[16].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[16].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[16].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[16].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 18)
@@ -217,7 +217,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[17].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[17].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[17].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[17].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[17].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[17].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 19)
@@ -226,7 +226,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[18].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[18].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[18].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[18].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[18].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[18].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 20)
@@ -235,7 +235,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[19].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[19].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[19].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[19].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[19].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[19].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 21)
@@ -245,7 +245,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[20].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[20].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[20].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[20].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[20].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[20].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 22)
@@ -254,7 +254,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[21].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[21].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[21].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[21].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[21].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[21].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 23)
@@ -263,7 +263,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[22].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[22].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[22].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[22].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[22].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[22].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 24)
@@ -272,7 +272,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[23].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[23].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[23].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[23].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[23].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[23].y;
     }
     else if (PlayerPrefs.GetInt("Level") == 25)
@@ -282,7 +282,7 @@ public class LevelManager : MonoBehaviour
       this.Levels[24].gameObject.SetActive(true);
       RCC_CarControllerV3.Instance.transform.position = this.Pos[24].transform.position;
       RCC_CarControllerV3.Instance.transform.rotation = this.Pos[24].transform.rotation;
-      Object.FindObjectOfType<Timer>().minutes = (float) this.timer[24].x;
+      Object.FindObjectOfType<Timer>().minutes = this.timer[24].x;
       Object.FindObjectOfType<Timer>().seconds = this.timer[24].y;
     }
     // Set for every level, including when no level branch matched.
