@@ -300,11 +300,8 @@ public class LevelManager : MonoBehaviour
       RCC_Settings.instance.useSteeringWheelForSteering = true;
       RCC_Settings.instance.useAccelerometerForSteering = false;
     }
-    else
+    else if (PlayerPrefs.GetString("Controls") == "Tilt")
     {
-      // The return only skips the Tilt assignments; it is the end of Awake either way.
-      if (!(PlayerPrefs.GetString("Controls") == "Tilt"))
-        return;
       RCC_Settings.instance.useSteeringWheelForSteering = false;
       RCC_Settings.instance.useAccelerometerForSteering = true;
     }
@@ -441,10 +438,8 @@ public class LevelManager : MonoBehaviour
       this.tEffect.ShowText("Complete 9 checkpoints with dirft within time to complete the level.  ", this.nText.GetComponent<Text>());
       this.Invoke("offText", 15f);
     }
-    else
+    else if (PlayerPrefs.GetInt("Level") == 25)
     {
-      if (PlayerPrefs.GetInt("Level") != 25)
-        return;
       this.tEffect.ShowText("Complete 10 checkpoints with dirft within time and dont damage your vahicle.", this.nText.GetComponent<Text>());
       this.Invoke("offText", 15f);
     }
