@@ -19,7 +19,7 @@ public class GameManagerScript : MonoBehaviour {
 	public Sprite s1;
 	public Sprite s2;
 	public Button Music_btn;
-	int n, i;
+	int levelsUnlocked, currentLevel;
 	bool soundMute;
 	bool once;
 	private RCC_Demo temp;
@@ -38,8 +38,8 @@ public class GameManagerScript : MonoBehaviour {
 		coinsText.text = PlayerPrefs.GetInt ("Coins", 0).ToString ();
 		RCC_Settings.instance.behaviorType=RCC_Settings.BehaviorType.Drift;
 		Instance = this;
-		n = PlayerPrefs.GetInt ("jeepLevelCompleted", 1);
-		i = PlayerPrefs.GetInt ("Level", 1);
+		levelsUnlocked = PlayerPrefs.GetInt ("jeepLevelCompleted", 1);
+		currentLevel = PlayerPrefs.GetInt ("Level", 1);
 		if (PlayerPrefs.GetString ("Music") == "ON") {
 			AudioListener.volume = 1;
 		} else {
@@ -82,10 +82,10 @@ public class GameManagerScript : MonoBehaviour {
 	}
 	void DelayedLevelComp(){
 		// Progress only advances when this level is the furthest reached; "once" stops a second
-		// call adding another level. Example: n=3, i=3 stores 4.
-		if (n <= i) {
+		// call adding another level. Example: 3 unlocked, on level 3, stores 4.
+		if (levelsUnlocked <= currentLevel) {
 			if (!once) {
-				PlayerPrefs.SetInt ("jeepLevelCompleted", i += 1);
+				PlayerPrefs.SetInt ("jeepLevelCompleted", currentLevel += 1);
 				once = true;
 			}
 		}

@@ -122,8 +122,8 @@ public class MenuManager : MonoBehaviour {
 		settingsPanel.SetActive(false);
 		LoadingPanel.SetActive (false);
 		// All preview cars are hidden so none stay visible over the mode panel.
-		foreach (GameObject a in vehicles) {
-			a.SetActive (false);
+		foreach (GameObject vehicle in vehicles) {
+			vehicle.SetActive (false);
 		}
 	}
 
@@ -136,11 +136,11 @@ public class MenuManager : MonoBehaviour {
 	{
 		// The first active vehicle is taken as the one being viewed; if none is active LastCar
 		// keeps its value.
-		foreach (GameObject a in vehicles)
+		foreach (GameObject vehicle in vehicles)
 		{
-			if (a.activeSelf)
+			if (vehicle.activeSelf)
 			{
-				PlayerPrefs.SetInt ("LastCar", int.Parse (a.name));
+				PlayerPrefs.SetInt ("LastCar", int.Parse (vehicle.name));
 				break;
 			}
 		}
@@ -148,9 +148,9 @@ public class MenuManager : MonoBehaviour {
 	}
 	public void DeactivateMenu(GameObject thisPanel)
 	{
-		foreach (GameObject a in vehicles) 
+		foreach (GameObject vehicle in vehicles) 
 		{
-			a.SetActive (false);
+			vehicle.SetActive (false);
 		}
 		thisPanel.SetActive(false);
 	}

@@ -5,19 +5,19 @@ using UnityEngine.SceneManagement;
 /// Loads the main scene in the background and holds activation until 15 seconds have passed.
 /// </summary>
 public class MoveToMainMenu : MonoBehaviour {
-	bool Chek;
+	bool waitOver;
 	public  string MainScene;
 	AsyncOperation asyncLoad;
 
 	// Use this for initialization
 	void Start () {
-		Chek = false;
+		waitOver = false;
 		LoadYourAsyncScene();
 		Invoke ("MainMenuScene",15.0f);
 	}
 	void MainMenuScene()
 	{
-		Chek = true;
+		waitOver = true;
 	}
 
 	void LoadYourAsyncScene()
@@ -32,8 +32,8 @@ public class MoveToMainMenu : MonoBehaviour {
 			// Activation is held back once loading nears completion.
 			asyncLoad.allowSceneActivation = false;
 		}
-		if (Chek) {
-			// Set after the hold line, so once Chek is true activation is allowed on every frame.
+		if (waitOver) {
+			// Set after the hold line, so once waitOver is true activation is allowed on every frame.
 			asyncLoad.allowSceneActivation = true;
 		}
 	}

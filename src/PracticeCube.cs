@@ -15,10 +15,10 @@ public class PracticeCube : MonoBehaviour {
 	void OnTriggerEnter()
 	{
 		// Car number is 1-based; subtracting one gives the array index.
-		int temp = PlayerPrefs.GetInt ("Car", 1) - 1;
-		Vehicles [temp].SetActive (true);
+		int index = PlayerPrefs.GetInt ("Car", 1) - 1;
+		Vehicles [index].SetActive (true);
 		RCC_CarControllerV3.Instance.transform.position = Pos [0].transform.position;
 		RCC_CarControllerV3.Instance.transform.rotation = Pos [0].transform.rotation;
-		Cameramain.GetComponent<RCC_Camera>().playerCar = Vehicles [temp].transform;
+		Cameramain.GetComponent<RCC_Camera>().playerCar = Vehicles [index].transform;
 	}
 }

@@ -12,9 +12,9 @@ public class PracticeScript : MonoBehaviour {
 	void Awake () 
 	{
 		// The stored Car number is 1-based and must not exceed the Vehicles array length.
-		int temp = PlayerPrefs.GetInt ("Car", 1) - 1;
-		Vehicles [temp].SetActive (true);
-		Cameramain.GetComponent<RCC_Camera>().playerCar = Vehicles [temp].transform;
+		int index = PlayerPrefs.GetInt ("Car", 1) - 1;
+		Vehicles [index].SetActive (true);
+		Cameramain.GetComponent<RCC_Camera>().playerCar = Vehicles [index].transform;
 		RCC_CarControllerV3.Instance.transform.position = Pos[0].transform.position;
 		RCC_CarControllerV3.Instance.transform.rotation = Pos [0].transform.rotation;
 		// Mobile input is forced, so on-screen or tilt controls apply whatever the platform.
