@@ -58,7 +58,7 @@ public static class Scenes
     menu.rewardedCoins = Add<Text>("RewardedCoins", null, false).gameObject;
     menu.VehiclesParents = Make("VehiclesParents");
     menu.vehicles = new[] { Make("1", menu.VehiclesParents, false), Make("2", menu.VehiclesParents, false) };
-    // The vehicles panel holds a slot a car, named by its number, with the car's Select button.
+    // The vehicles panel holds one slot per car, named by its number, with the car's Select button.
     foreach (GameObject car in menu.vehicles)
       Add<Image>("Select", Make(car.name, menu.vehiclesPanel, car.name == "1"));
     for (int n = 1; n <= 3; n++)
